@@ -1,0 +1,132 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using EvreTix.Common;
+using EvreTix.Model;
+using EvreTix.BLL;
+
+
+public partial class manage_Component_AddComChild : CustomerPageAction
+{
+     //数据层初始化
+    //****************************************
+    B_ComClassManage bc = new B_ComClassManage();
+    M_ComClassManage mc = new M_ComClassManage();
+    B_Admin badmin = new B_Admin();
+    //******************************************
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+        badmin.CheckIsLogin();
+        if (!Page.IsPostBack)
+        {
+            //首先初始化类型
+            ParentTitle.DataSource = bc.GetComNodeList();
+            ParentTitle.DataTextField = "ClassTitle";
+            ParentTitle.DataValueField = "ClassID";
+            ParentTitle.DataBind();
+            if (Request.QueryString["menu"] != null && Request.QueryString["menu"] == "edit")
+            {
+                Literal1.Text = "编辑子类组件";
+                LblTitle.Text = "编辑子类组件";
+                btnSave.Text = "修改子类组件";
+                //绑定数据
+                int id = DataConverter.CLng(Request.QueryString["id"]);
+                mc = bc.GetComChildSelect(id);
+                txt_Name.Text = mc.ClassTitle.ToString();
+                txt_OrderNum.Text = mc.OrderNum.ToString();
+                txt_Remark.Text = mc.explain.ToString();
+                string ptitle = GetParentTitle(DataConverter.CLng(mc.ParentID));
+                for (int i = 0; i < ParentTitle.Items.Count; i++)
+                {
+                    if (ParentTitle.Items[i].Text.Trim().Equals(ptitle))
+                    {
+                        ParentTitle.SelectedIndex = i;
+                        break;
+                    }
+                }
+                //添加隐藏控件，储存ID
+                HiddenField hid = new HiddenField();
+                hid.ID = "Com";
+                hid.Value = mc.ClassID.ToString();
+                form1.Controls.Add(hid);
+            }
+            else
+            {
+                Literal1.Text = "添加子类组件";
+                txt_OrderNum.Text = (bc.GetComChildMax() + 1).ToString();
+            }
+        }
+    }
+    /// <summary>
+    /// 保存接口
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    protected void Button2_Click(object sender, EventArgs e)
+    {
+        
+        //添加
+        if (Request.Form["Com"] == null)
+        {
+            if (txt_Name.Text != null && txt_OrderNum.Text != "" && txt_Remark != null)
+            {
+                mc.ClassTitle = txt_Name.Text.ToString();
+                mc.ParentID = DataConverter.CLng(ParentTitle.SelectedValue.ToString());
+                mc.OrderNum = Convert.ToInt32(txt_OrderNum.Text.ToString());
+                mc.explain = txt_Remark.Text.ToString();
+            }
+            try
+            {
+                if (bc.ComChildInsert(mc))
+                    Response.Write("<script>alert('添加成功');location.href='ComChildManage.aspx';</script>");
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+        else
+        {
+        //如果隐藏控件有数据传过来，则说明是修改，否则是添加组件
+            int id = DataConverter.CLng(Request.Form["Com"]);
+            int ParentID = DataConverter.CLng(Request.Form["ParentID"]);
+            mc = bc.GetComChildSelect(id);
+            mc.ClassTitle = txt_Name.Text;
+            mc.ParentID = ParentID;
+            mc.explain = txt_Remark.Text;
+            mc.OrderNum = DataConverter.CLng(txt_OrderNum.Text);
+            bc.GetComClassUpdate(mc);
+
+            ClientScript.RegisterStartupScript(this.GetType(),"script","<script>alert('修改成功!');location.href='ComChildManage.aspx';</script>");
+        }
+    }
+    /// <summary>
+    /// 获取父类标题
+    /// </summary>
+    /// <param name="ParentID"></param>
+    /// <returns></returns>
+    protected string GetParentTitle(int ParentID)
+    {
+        string ClassTitle = "工具组件";
+        EvreTix.Model.M_ComClassManage mc = bc.GetComChildID(ParentID);
+        if (mc != null)
+        {
+          return  mc.ClassTitle.ToString();
+        }
+        return ClassTitle;
+    }
+
+    protected void btnBack_Click(object sender, EventArgs e)
+    {
+       
+    }
+    protected void ParentTitle_SelectedIndexChanged(object sender, EventArgs e)
+    {
+
+    }
+}
