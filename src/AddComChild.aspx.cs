@@ -83,7 +83,7 @@ public partial class manage_Component_AddComChild : CustomerPageAction
             try
             {
                 if (bc.ComChildInsert(mc))
-                    Response.Write("<script>alert('添加成功');location.href='ComChildManage.aspx';</script>");
+                    Response.Write("<script>alert('添加成功');location.href='ComTypeManage.aspx';</script>");
             }
             catch (Exception)
             {
@@ -94,7 +94,7 @@ public partial class manage_Component_AddComChild : CustomerPageAction
         {
         //如果隐藏控件有数据传过来，则说明是修改，否则是添加组件
             int id = DataConverter.CLng(Request.Form["Com"]);
-            int ParentID = DataConverter.CLng(Request.Form["ParentID"]);
+            int ParentID = DataConverter.CLng(Request.Form["ParentTitle"]);
             mc = bc.GetComChildSelect(id);
             mc.ClassTitle = txt_Name.Text;
             mc.ParentID = ParentID;
@@ -102,7 +102,7 @@ public partial class manage_Component_AddComChild : CustomerPageAction
             mc.OrderNum = DataConverter.CLng(txt_OrderNum.Text);
             bc.GetComClassUpdate(mc);
 
-            ClientScript.RegisterStartupScript(this.GetType(),"script","<script>alert('修改成功!');location.href='ComChildManage.aspx';</script>");
+            ClientScript.RegisterStartupScript(this.GetType(),"script","<script>alert('修改成功!');location.href='ComTypeManage.aspx';</script>");
         }
     }
     /// <summary>
@@ -123,7 +123,7 @@ public partial class manage_Component_AddComChild : CustomerPageAction
 
     protected void btnBack_Click(object sender, EventArgs e)
     {
-       
+        Response.Redirect("ComTypeManage.aspx");
     }
     protected void ParentTitle_SelectedIndexChanged(object sender, EventArgs e)
     {
