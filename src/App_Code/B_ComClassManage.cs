@@ -14,7 +14,7 @@ namespace EvreTix.BLL
     {
         static B_ComClassManage()
         {
-            Execute("CREATE TABLE IF NOT EXISTS ComClass (ClassID INTEGER PRIMARY KEY AUTOINCREMENT, ParentID INTEGER NOT NULL DEFAULT 0, ClassTitle TEXT NOT NULL DEFAULT '', OrderNum INTEGER NOT NULL DEFAULT 0, explain TEXT NOT NULL DEFAULT '')");
+            Execute("CREATE TABLE IF NOT EXISTS ComClass (ClassID INTEGER PRIMARY KEY AUTOINCREMENT, ParentID INTEGER NOT NULL DEFAULT 0, ClassTitle TEXT, OrderNum INTEGER NOT NULL DEFAULT 0, explain TEXT)");
         }
 
         private static SqliteCommand Command(string sql, object[] args)
@@ -111,7 +111,7 @@ namespace EvreTix.BLL
 
         public bool ComChildInsert(M_ComClassManage m)
         {
-            return Execute("INSERT INTO ComClass (ParentID, ClassTitle, OrderNum, explain) VALUES (@p0, @p1, @p2, @p3)", m.ParentID, m.ClassTitle ?? "", m.OrderNum, m.explain ?? "") > 0;
+            return Execute("INSERT INTO ComClass (ParentID, ClassTitle, OrderNum, explain) VALUES (@p0, @p1, @p2, @p3)", m.ParentID, m.ClassTitle, m.OrderNum, m.explain) > 0;
         }
 
         public bool GetComClassUpdate(M_ComClassManage m)
