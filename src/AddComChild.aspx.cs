@@ -73,12 +73,17 @@ public partial class manage_Component_AddComChild : CustomerPageAction
         //添加
         if (Request.Form["Com"] == null)
         {
-            if (txt_Name.Text != null && txt_OrderNum.Text != "" && txt_Remark != null)
+            if (ParentTitle.SelectedValue != "" && txt_Name.Text != "" && txt_OrderNum.Text != "" && txt_Remark != null)
             {
                 mc.ClassTitle = txt_Name.Text.ToString();
                 mc.ParentID = DataConverter.CLng(ParentTitle.SelectedValue.ToString());
                 mc.OrderNum = Convert.ToInt32(txt_OrderNum.Text.ToString());
                 mc.explain = txt_Remark.Text.ToString();
+            }
+            else
+            {
+                Response.Write("<script>alert('请选择所属分类并填写组件名称和排序号');</script>");
+                return;
             }
             try
             {

@@ -58,11 +58,16 @@ public partial class manage_Component_AddComClass : CustomerPageAction
         //添加
         if (Request.Form["Com"] == null)
         {
-            if (txt_Name.Text != null && txt_OrderNum.Text != "" && txt_Remark != null)
+            if (txt_Name.Text != "" && txt_OrderNum.Text != "" && txt_Remark != null)
             {
                 mc.ClassTitle = txt_Name.Text.ToString();
                 mc.OrderNum =Convert.ToInt32(txt_OrderNum.Text.ToString());
                 mc.explain = txt_Remark.Text.ToString();
+            }
+            else
+            {
+                Response.Write("<script>alert('请填写分类名称和排序号');</script>");
+                return;
             }
             try
             {

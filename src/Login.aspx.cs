@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 public partial class manage_Login : CustomerPageAction
 {
     /// <summary>
-    /// 登录，成功后回到所请求的页面
+    /// 登录，成功后回到所请求的页面，没有则到默认页
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
@@ -16,7 +16,8 @@ public partial class manage_Login : CustomerPageAction
     {
         if (FormsAuthentication.Authenticate(txt_UserName.Text, txt_Password.Text))
         {
-            FormsAuthentication.RedirectFromLoginPage(txt_UserName.Text, false);
+            FormsAuthentication.SetAuthCookie(txt_UserName.Text, false);
+            Response.Redirect(Request.QueryString["ReturnUrl"] == null ? FormsAuthentication.DefaultUrl : FormsAuthentication.GetRedirectUrl(txt_UserName.Text, false));
         }
         else
         {

@@ -15,6 +15,7 @@ public partial class manage_Flex_UserUpload : CustomerPageAction
 {
     protected string myName = "";
     protected string userUrl = "UploadFiles";   //制定上传根目录
+    protected string[] scriptExts = { ".asp", ".asa", ".cer", ".cdx", ".aspx", ".ashx", ".asmx", ".rem", ".soap", ".svc", ".cshtml", ".vbhtml", ".shtml", ".shtm", ".stm", ".php", ".jsp", ".exe", ".dll" };   //服务器会执行的扩展名，不予上传
     protected void Page_Load(object sender, EventArgs e)
     {
         B_Admin badmin = new B_Admin();
@@ -47,11 +48,15 @@ public partial class manage_Flex_UserUpload : CustomerPageAction
         returnStr = System.IO.Path.GetFileName(hfc[0].FileName);
         string fileRndName = DataSecurity.MakeFileRndName();
         string myExt = System.IO.Path.GetExtension(returnStr);
-        if (returnStr != "")
+        if (returnStr != "" && Array.IndexOf(scriptExts, myExt.ToLower()) < 0)
         {
             string filePath = System.Web.HttpContext.Current.Request.MapPath("/" + userUrl + "/" + myName);
             CreateInfo("/" + userUrl + "/" + myName);
             hfc[0].SaveAs(filePath + "\\" + fileRndName + myExt);
+        }
+        else
+        {
+            return "";
         }
         //最后返回完整附件路径
         returnStr = "/" + userUrl + "/" + myName + "/" + fileRndName + myExt;

@@ -42,6 +42,9 @@ post txt_UserName=admin txt_Password=wrong btnLogin=登录
 check "wrong password is refused" "用户名或密码错误"
 post txt_UserName=admin txt_Password=admin888 btnLogin=登录
 check "signed in, the guide shows its links" 'href="AddComChild.aspx"'
+get Login.aspx
+post txt_UserName=admin txt_Password=admin888 btnLogin=登录
+check "signed in at the login page itself, the guide opens" 'href="AddComChild.aspx"'
 
 # Component classes
 get AddComClass.aspx
@@ -93,6 +96,10 @@ check "the upload fills the parent's field" "getElementById('txtPic').value='/Up
 saved=$(grep -o "/UploadFiles/cut/[^']*" "$OUT")
 cp "$WORK/site$saved" "$OUT"
 check "the uploaded file is saved under the site's root" "^upload test$"
+cp "$WORK/note.txt" "$WORK/note.aspx"
+get "UserUpload.aspx?fileID=Pic"
+POST_AS=-F post "FileUpload1=@$WORK/note.aspx" Button1=上传
+check "a file the server would run is not saved" "getElementById('txtPic').value=''"
 
 echo "$pass passed, $fail failed"
 [ $fail -eq 0 ]
