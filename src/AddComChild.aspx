@@ -10,7 +10,7 @@
     <p>组件名称：<asp:TextBox ID="txt_Name" runat="server" /></p>
     <p>排序号：<asp:TextBox ID="txt_OrderNum" runat="server" /></p>
     <p>说明：<asp:TextBox ID="txt_Remark" runat="server" TextMode="MultiLine" /></p>
-    <p><asp:Button ID="btnSave" runat="server" Text="添加子类组件" OnClick="Button2_Click" />
+    <p><asp:Button ID="btnSave" runat="server" Text="添加子类组件" OnClick="btnSave_Click" />
        <asp:Button ID="btnBack" runat="server" Text="返回" OnClick="btnBack_Click" /></p>
 </form>
 </body>

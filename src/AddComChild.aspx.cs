@@ -67,7 +67,7 @@ public partial class manage_Component_AddComChild : CustomerPageAction
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    protected void Button2_Click(object sender, EventArgs e)
+    protected void btnSave_Click(object sender, EventArgs e)
     {
         
         //添加

@@ -9,7 +9,7 @@
     <p>分类名称：<asp:TextBox ID="txt_Name" runat="server" /></p>
     <p>排序号：<asp:TextBox ID="txt_OrderNum" runat="server" /></p>
     <p>说明：<asp:TextBox ID="txt_Remark" runat="server" TextMode="MultiLine" /></p>
-    <p><asp:Button ID="btnSave" runat="server" Text="添加分类组件" OnClick="Button2_Click" /></p>
+    <p><asp:Button ID="btnSave" runat="server" Text="添加分类组件" OnClick="btnSave_Click" /></p>
 </form>
 </body>
 </html>

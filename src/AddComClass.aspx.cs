@@ -53,7 +53,7 @@ public partial class manage_Component_AddComClass : CustomerPageAction
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    protected void Button2_Click(object sender, EventArgs e)
+    protected void btnSave_Click(object sender, EventArgs e)
     {
         //添加
         if (Request.Form["Com"] == null)

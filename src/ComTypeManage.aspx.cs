@@ -15,7 +15,7 @@ public partial class manage_Component_ComTypeManage : CustomerPageAction
 	//数据层初始化
 	//****************************************
     private EvreTix.BLL.B_ComClassManage bc = new EvreTix.BLL.B_ComClassManage();
-    private EvreTix.Model.M_ComClassManage ListMc = new EvreTix.Model.M_ComClassManage();
+    private EvreTix.Model.M_ComClassManage mc = new EvreTix.Model.M_ComClassManage();
 	//*****************************************
 
     protected void Page_Load(object sender, EventArgs e)
@@ -56,10 +56,10 @@ public partial class manage_Component_ComTypeManage : CustomerPageAction
     public string GetParentTitle(int id)
     {
         string ClassTitle=null;
-        ListMc = bc.GetComChildID(id);
-        if (ListMc != null)
+        mc = bc.GetComChildID(id);
+        if (mc != null)
         {
-            ClassTitle = ListMc.ClassTitle.ToString();
+            ClassTitle = mc.ClassTitle.ToString();
         }
         return ClassTitle;
     }

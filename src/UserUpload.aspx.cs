@@ -33,7 +33,7 @@ public partial class manage_Flex_UserUpload : CustomerPageAction
     /// 上传函数
     /// </summary>
     /// <returns></returns>
-    public string shangchaugn()
+    public string UploadFile()
     {
         B_Admin badmin = new B_Admin();
         myName = badmin.GetAdminLogin().UserName;
@@ -79,7 +79,7 @@ public partial class manage_Flex_UserUpload : CustomerPageAction
     {
         B_User buser = new B_User();
         myName = buser.GetLogin().UserName;
-        string photoUrl = shangchaugn();
+        string photoUrl = UploadFile();
         Response.Write("<script>window.parent.document.getElementById('txt" + HttpUtility.JavaScriptStringEncode(ViewState["fileID"].ToString()) + "').value='" + HttpUtility.JavaScriptStringEncode(photoUrl) + "';window.close();</script>");
     }
 }
