@@ -37,9 +37,9 @@ public partial class manage_Component_AddComChild : CustomerPageAction
                 //绑定数据
                 int id = DataConverter.CLng(Request.QueryString["id"]);
                 mc = bc.GetComChildSelect(id);
-                txt_Name.Text = mc.ClassTitle.ToString();
+                txt_Name.Text = mc.ClassTitle;
                 txt_OrderNum.Text = mc.OrderNum.ToString();
-                txt_Remark.Text = mc.explain.ToString();
+                txt_Remark.Text = mc.explain;
                 string ptitle = GetParentTitle(DataConverter.CLng(mc.ParentID));
                 for (int i = 0; i < ParentTitle.Items.Count; i++)
                 {
@@ -75,10 +75,10 @@ public partial class manage_Component_AddComChild : CustomerPageAction
         {
             if (ParentTitle.SelectedValue != "" && txt_Name.Text != "" && txt_OrderNum.Text != "" && txt_Remark != null)
             {
-                mc.ClassTitle = txt_Name.Text.ToString();
-                mc.ParentID = DataConverter.CLng(ParentTitle.SelectedValue.ToString());
-                mc.OrderNum = Convert.ToInt32(txt_OrderNum.Text.ToString());
-                mc.explain = txt_Remark.Text.ToString();
+                mc.ClassTitle = txt_Name.Text;
+                mc.ParentID = DataConverter.CLng(ParentTitle.SelectedValue);
+                mc.OrderNum = Convert.ToInt32(txt_OrderNum.Text);
+                mc.explain = txt_Remark.Text;
             }
             else
             {
@@ -118,10 +118,10 @@ public partial class manage_Component_AddComChild : CustomerPageAction
     protected string GetParentTitle(int ParentID)
     {
         string ClassTitle = "工具组件";
-        EvreTix.Model.M_ComClassManage mc = bc.GetComChildID(ParentID);
+        M_ComClassManage mc = bc.GetComChildID(ParentID);
         if (mc != null)
         {
-          return  mc.ClassTitle.ToString();
+          return  mc.ClassTitle;
         }
         return ClassTitle;
     }

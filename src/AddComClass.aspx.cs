@@ -31,9 +31,9 @@ public partial class manage_Component_AddComClass : CustomerPageAction
                 //绑定数据
                 int id = DataConverter.CLng(Request.QueryString["id"]);
                 mc = bc.GetComChildSelect(id);
-                txt_Name.Text = mc.ClassTitle.ToString();
+                txt_Name.Text = mc.ClassTitle;
                 txt_OrderNum.Text = mc.OrderNum.ToString();
-                txt_Remark.Text = mc.explain.ToString();
+                txt_Remark.Text = mc.explain;
 
                 //添加隐藏控件，储存ID
                 HiddenField hid = new HiddenField();
@@ -60,9 +60,9 @@ public partial class manage_Component_AddComClass : CustomerPageAction
         {
             if (txt_Name.Text != "" && txt_OrderNum.Text != "" && txt_Remark != null)
             {
-                mc.ClassTitle = txt_Name.Text.ToString();
-                mc.OrderNum =Convert.ToInt32(txt_OrderNum.Text.ToString());
-                mc.explain = txt_Remark.Text.ToString();
+                mc.ClassTitle = txt_Name.Text;
+                mc.OrderNum =Convert.ToInt32(txt_OrderNum.Text);
+                mc.explain = txt_Remark.Text;
             }
             else
             {

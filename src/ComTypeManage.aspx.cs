@@ -14,8 +14,8 @@ public partial class manage_Component_ComTypeManage : CustomerPageAction
 {
 	//数据层初始化
 	//****************************************
-    private EvreTix.BLL.B_ComClassManage bc = new EvreTix.BLL.B_ComClassManage();
-    private EvreTix.Model.M_ComClassManage mc = new EvreTix.Model.M_ComClassManage();
+    private B_ComClassManage bc = new B_ComClassManage();
+    private M_ComClassManage mc = new M_ComClassManage();
 	//*****************************************
 
     protected void Page_Load(object sender, EventArgs e)
@@ -59,7 +59,7 @@ public partial class manage_Component_ComTypeManage : CustomerPageAction
         mc = bc.GetComChildID(id);
         if (mc != null)
         {
-            ClassTitle = mc.ClassTitle.ToString();
+            ClassTitle = mc.ClassTitle;
         }
         return ClassTitle;
     }

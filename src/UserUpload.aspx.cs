@@ -39,18 +39,18 @@ public partial class manage_Flex_UserUpload : CustomerPageAction
         myName = badmin.GetAdminLogin().UserName;
         myName = "cut";
         string returnStr = "";
-        System.Web.HttpFileCollection hfc;
-        hfc = System.Web.HttpContext.Current.Request.Files;
+        HttpFileCollection hfc;
+        hfc = HttpContext.Current.Request.Files;
         if (hfc.Count == 0)
         {
             return "";
         }
-        returnStr = System.IO.Path.GetFileName(hfc[0].FileName);
+        returnStr = Path.GetFileName(hfc[0].FileName);
         string fileRndName = DataSecurity.MakeFileRndName();
-        string myExt = System.IO.Path.GetExtension(returnStr);
+        string myExt = Path.GetExtension(returnStr);
         if (returnStr != "" && Array.IndexOf(scriptExts, myExt.ToLower()) < 0)
         {
-            string filePath = System.Web.HttpContext.Current.Request.MapPath("/" + userUrl + "/" + myName);
+            string filePath = HttpContext.Current.Request.MapPath("/" + userUrl + "/" + myName);
             CreateInfo("/" + userUrl + "/" + myName);
             hfc[0].SaveAs(filePath + "\\" + fileRndName + myExt);
         }
