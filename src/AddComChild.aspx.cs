@@ -105,7 +105,7 @@ public partial class manage_Component_AddComChild : CustomerPageAction
             mc.ParentID = ParentID;
             mc.explain = txt_Remark.Text;
             mc.OrderNum = DataConverter.CLng(txt_OrderNum.Text);
-            bc.GetComClassUpdate(mc);
+            bc.ComClassUpdate(mc);
 
             ClientScript.RegisterStartupScript(this.GetType(),"script","<script>alert('修改成功!');location.href='ComTypeManage.aspx';</script>");
         }
@@ -118,7 +118,7 @@ public partial class manage_Component_AddComChild : CustomerPageAction
     protected string GetParentTitle(int ParentID)
     {
         string ClassTitle = "工具组件";
-        M_ComClassManage mc = bc.GetComChildID(ParentID);
+        M_ComClassManage mc = bc.GetComChildSelect(ParentID);
         if (mc != null)
         {
           return  mc.ClassTitle;

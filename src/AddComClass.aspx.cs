@@ -88,7 +88,7 @@ public partial class manage_Component_AddComClass : CustomerPageAction
             mc.ParentID = 0;
             mc.explain = txt_Remark.Text;
             mc.OrderNum = DataConverter.CLng(txt_OrderNum.Text);
-            bc.GetComClassUpdate(mc);
+            bc.ComClassUpdate(mc);
 
             ClientScript.RegisterStartupScript(this.GetType(), "script", "<script>alert('修改成功!');location.href='ComClassManage.aspx';</script>");
         }

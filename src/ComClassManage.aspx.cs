@@ -47,7 +47,7 @@ public partial class manage_Component_ComClassManage : CustomerPageAction
     {
         try
         {
-            dt = bc.GetComManageBLL();
+            dt = bc.GetComNodeList();
             Repeater1.DataSource = dt;
             Repeater1.DataBind();
         }

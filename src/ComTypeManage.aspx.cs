@@ -56,7 +56,7 @@ public partial class manage_Component_ComTypeManage : CustomerPageAction
     public string GetParentTitle(int id)
     {
         string ClassTitle=null;
-        mc = bc.GetComChildID(id);
+        mc = bc.GetComChildSelect(id);
         if (mc != null)
         {
             ClassTitle = mc.ClassTitle;

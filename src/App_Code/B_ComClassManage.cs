@@ -61,14 +61,9 @@ namespace EvreTix.BLL
         /// <summary>
         /// 分类列表，按排序号
         /// </summary>
-        public DataTable GetComManageBLL()
-        {
-            return Query("SELECT ClassID, ClassTitle, OrderNum, explain FROM ComClass WHERE ParentID = 0 ORDER BY OrderNum, ClassID");
-        }
-
         public DataTable GetComNodeList()
         {
-            return GetComManageBLL();
+            return Query("SELECT ClassID, ClassTitle, OrderNum, explain FROM ComClass WHERE ParentID = 0 ORDER BY OrderNum, ClassID");
         }
 
         /// <summary>
@@ -82,15 +77,10 @@ namespace EvreTix.BLL
         /// <summary>
         /// ClassID 为 id 的分类或子类，没有则为 null
         /// </summary>
-        public M_ComClassManage GetComChildID(int id)
+        public M_ComClassManage GetComChildSelect(int id)
         {
             List<M_ComClassManage> list = ToList(Query("SELECT * FROM ComClass WHERE ClassID = @p0", id));
             return list.Count > 0 ? list[0] : null;
-        }
-
-        public M_ComClassManage GetComChildSelect(int id)
-        {
-            return GetComChildID(id);
         }
 
         public int GetComManageMax()
@@ -114,7 +104,7 @@ namespace EvreTix.BLL
             return Execute("INSERT INTO ComClass (ParentID, ClassTitle, OrderNum, explain) VALUES (@p0, @p1, @p2, @p3)", m.ParentID, m.ClassTitle, m.OrderNum, m.explain) > 0;
         }
 
-        public bool GetComClassUpdate(M_ComClassManage m)
+        public bool ComClassUpdate(M_ComClassManage m)
         {
             return Execute("UPDATE ComClass SET ParentID = @p0, ClassTitle = @p1, OrderNum = @p2, explain = @p3 WHERE ClassID = @p4", m.ParentID, m.ClassTitle, m.OrderNum, m.explain, m.ClassID) > 0;
         }
