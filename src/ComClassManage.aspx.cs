@@ -63,7 +63,6 @@ public partial class manage_Component_ComClassManage : CustomerPageAction
     /// <returns></returns>
     public int GetParentCount(int id)
     {
-        int count = bc.GetParentCount(id);
-        return count;
+        return bc.GetParentCount(id);
     }
 }
